@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+public class GamePlay_ButtonController : MonoBehaviour {
+
+	public AudioSource ClickSound;
+	public string HomeSceneName;
+
+	public void GameOver_Retry () {
+		ClickSound.Play ();
+		// Reloading the current scene acts as a retry.
+		StartCoroutine("LoadScene", Application.loadedLevelName);
+	}
+
+	public void GameOver_Home () {
+		ClickSound.Play ();
+		StartCoroutine("LoadScene", HomeSceneName);
+
+	}
+
+	public void GameOver_LeaderBoard () {
+		ClickSound.Play ();
+		MyGooglePlayServiceUtil.ShowLeaderboard ();
+	}
+
+	public void GameOver_Rate () {
+		ClickSound.Play ();
+		Application.OpenURL (StaticWord.androidMarket);
+	}
+
+	public void GameOver_MoreGame () {
+		ClickSound.Play ();
+		Application.OpenURL ("market://search?q=pub:SampleStudio");
+	}
+
+	/// <summary>
+	/// Waits as long as the fade reports before loading.
+	/// </summary>
+	IEnumerator LoadScene(string temp){
+		float waitTime = this.gameObject.GetComponent<Fading>().BeginFade(1);
+		yield return new WaitForSeconds(waitTime);
+		Application.LoadLevel(temp);
+	}
+}
