@@ -26,6 +26,7 @@ public class GamePlay_GameController : MonoBehaviour {
 
 	void Start () {
 		count++;
+		MyGooglePlayServiceUtil.LogInGooglePlay ();
 		SetInitial ();
 	}
 
@@ -67,6 +68,7 @@ public class GamePlay_GameController : MonoBehaviour {
 		if (Score != (int)Mathf.Abs (-1 + player.transform.position.y / 2)) {
 			Score = (int)Mathf.Abs (-1 + player.transform.position.y / 2);
 			Score_Show.text = "SCORE : " + Score;
+			MyGooglePlayServiceUtil.CheckAchievementOnPlay (Score);
 			// Each new multiple of 5 speeds up the camera, and each multiple of 50 changes the
 			// block colour.
 			if (Score % 5 == 0 && Score != 0) {
@@ -105,6 +107,7 @@ public class GamePlay_GameController : MonoBehaviour {
 			PlayerPrefs.SetInt ("BestScore", Score);
 		}
 
+		MyGooglePlayServiceUtil.CheckAchievementUnlockCharacter ();
 		MyGooglePlayServiceUtil.CheckAllAchievementAndLeaderBoard ();
 	}
 }

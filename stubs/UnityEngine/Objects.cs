@@ -85,6 +85,9 @@ namespace UnityEngine {
 			foreach (Component c in components) if (c is T && !c.destroyed) return c as T;
 			return null;
 		}
+		public T[] GetComponents<T> () where T : class {
+			return components.Where (c => c is T && !c.destroyed).Cast<T> ().ToArray ();
+		}
 		public Component GetComponent (Type type) {
 			return components.FirstOrDefault (c => type.IsInstanceOfType (c) && !c.destroyed);
 		}

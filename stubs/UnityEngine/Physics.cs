@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine {
 	public class Collider : Component {
@@ -74,18 +75,22 @@ namespace UnityEngine {
 				body.transform.position += body.velocity * dt;
 			}
 			List<Collider> all = Colliders ();
+			Dictionary<Collider, Rigidbody> bodies = all.ToDictionary (c => c, c => c.attachedRigidbody);
 			HashSet<string> now = new HashSet<string> ();
 			var enters = new List<Tuple<Collider, Collider, Vector3>> ();
 			for (int i = 0; i < all.Count; i++) {
-				for (int j = i + 1; j < all.Count; j++) {
-					Collider a = all [i], b = all [j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if ((ra == null && rb == null) || ra == rb && ra != null || a.gameObject == b.gameObject) continue;
+				Collider a = all [i];
+				Rigidbody ra = bodies [a];
+				if (ra == null) continue;
+				for (int j = 0; j < all.Count; j++) {
+					Collider b = all [j];
+					Rigidbody rb = bodies [b];
+					if (rb != null && j <= i || ra == rb || a.gameObject == b.gameObject) continue;
 					Vector3 amin, amax, bmin, bmax;
 					a.Bounds (out amin, out amax);
 					b.Bounds (out bmin, out bmax);
 					if (amin.x >= bmax.x || bmin.x >= amax.x || amin.y >= bmax.y || bmin.y >= amax.y || amin.z >= bmax.z || bmin.z >= amax.z) continue;
-					string key = a.GetHashCode () + ":" + b.GetHashCode ();
+					string key = RuntimeHelpers.GetHashCode (a) + ":" + RuntimeHelpers.GetHashCode (b);
 					now.Add (key);
 					if (!touching.Contains (key)) {
 						Vector3 lo = new Vector3 (Math.Max (amin.x, bmin.x), Math.Max (amin.y, bmin.y), Math.Max (amin.z, bmin.z));

@@ -48,7 +48,6 @@ namespace UnityEngine {
 			QuitRequested = false;
 			Time.Reset ();
 			Input.Reset ();
-			Debug.errorCount = 0;
 			PlayerPrefs.Reload ();
 			AudioListener.pause = false;
 			Social.Active = null;
@@ -87,6 +86,8 @@ namespace UnityEngine {
 		}
 
 		internal static void Register (GameObject g) { objects.Add (g); }
+		/// <summary>The scene's objects, in the order they were made.</summary>
+		public static IEnumerable<GameObject> Objects () { return SceneObjects (); }
 		internal static IEnumerable<GameObject> SceneObjects () { return objects.Where (g => g.inScene && !g.destroyed); }
 
 		static IEnumerable<MonoBehaviour> Behaviours () {

@@ -120,7 +120,7 @@ namespace UnityEngine {
 	public enum TextureFormat { RGB24 }
 
 	public static class Debug {
-		/// <summary>Errors and exceptions logged since the last Runtime.Reset.</summary>
+		/// <summary>Errors and exceptions logged.</summary>
 		public static int errorCount;
 		public static void Log (object message) { Console.WriteLine ("[Log] " + message); }
 		public static void LogWarning (object message) { Console.WriteLine ("[Warning] " + message); }

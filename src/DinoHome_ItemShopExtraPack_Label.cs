@@ -1,0 +1,1 @@
+public class DinoHome_ItemShopExtraPack_Label : DinoHome_ItemShopNonConsume_Label {}

@@ -1,0 +1,1 @@
+public class VPHunt_ItemShopNonConsume_Label : DinoHome_ItemShopNonConsume_Label {}

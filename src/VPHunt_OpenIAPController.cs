@@ -1,0 +1,1 @@
+public class VPHunt_OpenIAPController : DinoHome_OpenIAPController {}
