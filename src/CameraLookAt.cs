@@ -17,6 +17,7 @@ public class CameraLookAt : MonoBehaviour {
 	
 	
 	void Start () {
+		StaticVPRace_CameraLookAt.cameraLookAt = this;
 		// Fixed Camera Not Lag With Player
 		delX = player.transform.position.x - this.transform.position.x;
 		delY = player.transform.position.y - this.transform.position.y;
@@ -36,5 +37,18 @@ public class CameraLookAt : MonoBehaviour {
 		}
 	
 	}
+
+	// Stops following; the camera stays where it is.
+	public void ReleaseCamera () {
+		isActive = false;
+	}
 	
+}
+
+public static class StaticVPRace_CameraLookAt {
+	public static CameraLookAt cameraLookAt;
+
+	public static void ReleaseCamera () {
+		cameraLookAt.ReleaseCamera ();
+	}
 }

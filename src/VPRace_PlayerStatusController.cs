@@ -99,7 +99,7 @@ public class VPRace_PlayerStatusController : MonoBehaviour
 	/// </summary>
 	private void LoadData()
 	{
-		StaticPetStatus_Race.nowStamina = StaticPetStatus_Player.nowHP;
+		StaticPetStatus_Race.nowStamina = (float)StaticPetStatus_Player.nowHP;
 		staminaPerTap = StaticPetStatus_Mission.NowMission.staminaPerTap;
 		nowSpeedPercent = 0f;
 		// Thresholds come from starting HP. For example, 200 HP at 30% gives a recovery level of
