@@ -1,9 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Slides the home camera between the main menu view and the character select view.
+/// Slides the home camera between the main menu view and the character select view; on arrival the
+/// panels of that view are shown.
 /// </summary>
 public class DinoHome_CameraMove : MonoBehaviour {
+
+	[Header ("Controller")]
+	public DinoHome_ButtonController buttonController;
 
 	[Header ("Camera Pos")]
 	public Transform mainMenuPos;
@@ -16,6 +20,16 @@ public class DinoHome_CameraMove : MonoBehaviour {
 	void Update () {
 		if (targetPos) {
 			transform.position = Vector3.Lerp (transform.position, targetPos.position, speedMove * Time.deltaTime);
+			// Lerp only approaches the view, so it snaps once within 0.05.
+			if (Vector3.Distance (transform.position, targetPos.position) < 0.05f) {
+				transform.position = targetPos.position;
+				if (targetPos == selectPos) {
+					buttonController.ShowSelectChar ();
+				} else {
+					buttonController.ShowMainMenu ();
+				}
+				targetPos = null;
+			}
 		}
 	}
 

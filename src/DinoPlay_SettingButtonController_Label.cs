@@ -27,6 +27,7 @@ public class DinoPlay_SettingButtonController_Label : MonoBehaviour {
 		BG_sound.mute = StaticStatus_Game.isMuteBG;
 		AudioListener.pause = StaticStatus_Game.isMuteSFX;
 		SetLabel ();
+		SetShowGoldAndGem ();
 	}
 
 	void Update () {
