@@ -60,6 +60,13 @@ public abstract class GameTest : IDisposable {
 	/// <summary>Starts the scene as the example host does.</summary>
 	protected void Start (string scene) { host.Start (scene); }
 
+	/// <summary>Quits and starts again as a new process would: statics as at start, the data folder kept.</summary>
+	protected void Restart (string scene) {
+		Runtime.Quit ();
+		ResetStatics ();
+		host.Start (scene);
+	}
+
 	protected void Do (params string[] commands) { foreach (string c in commands) host.Execute (c); }
 
 	protected static GameObject Find (string name) { return GameObject.Find (name); }
