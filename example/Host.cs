@@ -16,6 +16,7 @@ public class Host {
 		Scenes.Register ();
 		Runtime.Reset ();
 		Runtime.LoadScene (scene);
+		Runtime.Frame (FrameTime);
 	}
 
 	public void Run (TextReader input) {
