@@ -112,7 +112,7 @@ public class Host {
 	public static void Screen () {
 		Console.WriteLine ("[Screen] " + Application.loadedLevelName);
 		foreach (Text t in Runtime.Objects ().Where (g => g.activeInHierarchy).Select (g => g.GetComponent<Text> ()).Where (t => t != null)) {
-			Console.WriteLine ("  " + t.gameObject.name + ": " + t.text);
+			Console.WriteLine ("  " + t.gameObject.name + ": " + t.text.Replace ("\n", " "));
 		}
 	}
 }

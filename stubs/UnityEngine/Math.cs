@@ -14,15 +14,11 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
 		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
-		public static Vector3 left { get { return new Vector3 (-1, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3 (0, 0, -1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -36,7 +32,6 @@ namespace UnityEngine {
 		public override bool Equals (object o) { return o is Vector3 && this == (Vector3)o; }
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () ^ z.GetHashCode (); }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
@@ -111,14 +106,13 @@ namespace UnityEngine {
 			}
 		}
 		static float Wrap (float radians) { float d = radians * Mathf.Rad2Deg; return d < 0 ? d + 360 : d; }
-		public static Quaternion LookRotation (Vector3 forward, Vector3 up) {
+		public static Quaternion LookRotation (Vector3 forward) {
 			forward = forward.normalized;
 			if (forward == Vector3.zero) return identity;
 			float yaw = (float)Math.Atan2 (forward.x, forward.z) * Mathf.Rad2Deg;
 			float pitch = -(float)Math.Asin (Mathf.Clamp (forward.y, -1, 1)) * Mathf.Rad2Deg;
 			return Euler (pitch, yaw, 0);
 		}
-		public static Quaternion LookRotation (Vector3 forward) { return LookRotation (forward, Vector3.up); }
 		public override string ToString () { return eulerAngles.ToString (); }
 	}
 
@@ -129,16 +123,12 @@ namespace UnityEngine {
 		public static float Sin (float f) { return (float)Math.Sin (f); }
 		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Abs (float f) { return Math.Abs (f); }
-		public static int Abs (int f) { return Math.Abs (f); }
 		/// <summary>Rounds half to even, as Unity does.</summary>
 		public static float Round (float f) { return (float)Math.Round (f); }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float Max (float a, float b) { return a > b ? a : b; }
-		public static float Min (float a, float b) { return a < b ? a : b; }
 	}
 
 	public static class Random {
@@ -148,6 +138,5 @@ namespace UnityEngine {
 		public static float Range (float min, float max) { return min + (float)random.NextDouble () * (max - min); }
 		/// <summary>The integer form leaves max out.</summary>
 		public static int Range (int min, int max) { return max <= min ? min : random.Next (min, max); }
-		public static float value { get { return (float)random.NextDouble (); } }
 	}
 }

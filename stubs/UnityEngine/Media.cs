@@ -9,12 +9,10 @@ namespace UnityEngine {
 	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
 		public bool mute;
 		public bool ignoreListenerPause;
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = true; }
-		public void Stop () { isPlaying = false; }
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { }
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume) { }
 	}
@@ -98,7 +96,6 @@ namespace UnityEngine {
 		public const float ClipLength = 1f;
 		public const string BaseState = "Idle";
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object> ();
-		public float speed = 1;
 		string state = BaseState;
 		float stateTime;
 		bool inTransition;
@@ -113,8 +110,7 @@ namespace UnityEngine {
 				inTransition = false;
 			}
 		}
-		public bool GetBool (string name) { object v; return parameters.TryGetValue (name, out v) && v is bool && (bool)v; }
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex) { return new AnimatorStateInfo (state, stateTime / ClipLength); }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex) { return new AnimatorStateInfo (state); }
 		public bool IsInTransition (int layerIndex) { return inTransition; }
 
 		internal void Tick (float deltaTime) {
@@ -124,22 +120,18 @@ namespace UnityEngine {
 				inTransition = false;
 				return;
 			}
-			stateTime += deltaTime * speed;
+			stateTime += deltaTime;
 			if (stateTime >= ClipLength) inTransition = true;
 		}
 	}
 
 	public struct AnimatorStateInfo {
 		readonly string name;
-		public float normalizedTime { get; private set; }
-		internal AnimatorStateInfo (string name, float normalizedTime) : this () {
-			this.name = name;
-			this.normalizedTime = normalizedTime;
-		}
+		internal AnimatorStateInfo (string name) { this.name = name; }
 		public bool IsName (string stateName) { return name == stateName; }
 	}
 
-	public class StateMachineBehaviour : ScriptableObject {
+	public class StateMachineBehaviour : Object {
 		public virtual void OnStateEnter (Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
 	}
 }
@@ -169,7 +161,7 @@ namespace UnityEngine.UI {
 	public class Toggle : MonoBehaviour {
 		public class ToggleEvent : Events.UnityEvent<bool> { }
 		[NonSerialized] public ToggleEvent onValueChanged = new ToggleEvent ();
-		[SerializeField] bool on = true;
+		bool on = true;
 		/// <summary>A change sends the new value to the wired handlers, as Unity does.</summary>
 		public bool isOn {
 			get { return on; }

@@ -88,15 +88,9 @@ namespace UnityEngine {
 		public T[] GetComponents<T> () where T : class {
 			return components.Where (c => c is T && !c.destroyed).Cast<T> ().ToArray ();
 		}
-		public Component GetComponent (Type type) {
-			return components.FirstOrDefault (c => type.IsInstanceOfType (c) && !c.destroyed);
-		}
 
 		public static GameObject Find (string name) {
 			return Runtime.SceneObjects ().FirstOrDefault (g => g.name == name && g.activeInHierarchy);
-		}
-		public static GameObject FindWithTag (string tag) {
-			return Runtime.SceneObjects ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy);
 		}
 
 		public void SendMessage (string methodName) { SendMessage (methodName, null, SendMessageOptions.RequireReceiver); }
@@ -111,10 +105,6 @@ namespace UnityEngine {
 				}
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError ("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage (string methodName) {
-			foreach (Transform t in transform.ToList ()) t.gameObject.BroadcastMessage (methodName);
-			SendMessage (methodName, null, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
@@ -149,7 +139,6 @@ namespace UnityEngine {
 				if (this is MonoBehaviour && go.activeInHierarchy && go.inScene) Runtime.Call (this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && go.activeInHierarchy; } }
 	}
 
 	public class Transform : Component, IEnumerable {
@@ -163,8 +152,6 @@ namespace UnityEngine {
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
-		internal List<Transform> ToList () { return children.ToList (); }
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
 		public void SetParent (Transform p) { SetParent (p, true); }
 		public void SetParent (Transform p, bool worldPositionStays) {
@@ -206,9 +193,6 @@ namespace UnityEngine {
 		public void Rotate (Vector3 eulers) { localRotation = localRotation * Quaternion.Euler (eulers); }
 		public void LookAt (Vector3 target) { rotation = Quaternion.LookRotation (target - position); }
 		public void LookAt (Transform target) { LookAt (target.position); }
-		public Transform Find (string name) {
-			return children.FirstOrDefault (c => c.gameObject.name == name);
-		}
 	}
 
 	public class MonoBehaviour : Behaviour {
@@ -216,8 +200,6 @@ namespace UnityEngine {
 
 		public void Invoke (string methodName, float time) { Runtime.AddInvoke (this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Runtime.AddInvoke (this, methodName, time, repeatRate); }
-		public void CancelInvoke () { Runtime.CancelInvokes (this, null); }
-		public void CancelInvoke (string methodName) { Runtime.CancelInvokes (this, methodName); }
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return Runtime.StartCoroutine (this, routine, null); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
@@ -227,11 +209,7 @@ namespace UnityEngine {
 			object[] args = m.GetParameters ().Length == 1 ? new[] { value } : new object[0];
 			return Runtime.StartCoroutine (this, (IEnumerator)m.Invoke (this, args), methodName);
 		}
-		public void StopCoroutine (string methodName) { Runtime.StopCoroutines (this, methodName); }
-		public void StopAllCoroutines () { Runtime.StopCoroutines (this, null); }
 	}
-
-	public class ScriptableObject : Object { }
 
 	public class Coroutine {
 		internal MonoBehaviour owner;
@@ -248,16 +226,9 @@ namespace UnityEngine {
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage (AttributeTargets.Field, AllowMultiple = true)]
 	public class HeaderAttribute : Attribute { public HeaderAttribute (string header) { } }
 	[AttributeUsage (AttributeTargets.Field, AllowMultiple = true)]
 	public class TooltipAttribute : Attribute { public TooltipAttribute (string tooltip) { } }
-	[AttributeUsage (AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
-	[AttributeUsage (AttributeTargets.Field)]
-	public class HideInInspector : Attribute { }
-	[AttributeUsage (AttributeTargets.Field)]
-	public class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
 }

@@ -222,9 +222,6 @@ namespace UnityEngine {
 		internal static void AddInvoke (MonoBehaviour owner, string name, float delay, float repeat) {
 			invokes.Add (new Invocation { owner = owner, name = name, time = Time.time + delay, repeat = repeat });
 		}
-		internal static void CancelInvokes (MonoBehaviour owner, string name) {
-			invokes.RemoveAll (i => i.owner == owner && (name == null || i.name == name));
-		}
 		static void RunInvokes () {
 			foreach (Invocation i in invokes.ToList ()) {
 				if (i.owner.IsGone) {
@@ -244,9 +241,6 @@ namespace UnityEngine {
 			Advance (co);
 			co.startFrame = Time.frameCount;
 			return co;
-		}
-		internal static void StopCoroutines (MonoBehaviour owner, string name) {
-			coroutines.RemoveAll (co => co.owner == owner && (name == null || co.methodName == name));
 		}
 		static void Advance (Coroutine co) {
 			co.waiting = null;
@@ -372,13 +366,13 @@ namespace UnityEngine {
 			}
 			return g;
 		}
-		/// <summary>Copies what Unity serializes: public and [SerializeField] fields, and the stand-in's own state;
+		/// <summary>Copies what Unity serializes: public fields, and the stand-in's own state;
 		/// references into the copied hierarchy point at the copies.</summary>
 		static void CopyFields (Object source, Object target, Dictionary<Object, Object> map) {
 			for (Type t = source.GetType (); t != typeof (Component) && t != null; t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.GetCustomAttribute<NonSerializedAttribute> () != null) continue;
-					if (!f.IsPublic && f.GetCustomAttribute<SerializeField> () == null && t.Assembly != typeof (Object).Assembly) continue;
+					if (!f.IsPublic && t.Assembly != typeof (Object).Assembly) continue;
 					f.SetValue (target, MapValue (f.GetValue (source), map));
 				}
 			}

@@ -12,7 +12,6 @@ namespace UnityEngine {
 		/// <summary>The data folder is named by the environment variable UNITY_PERSISTENT_DATA.</summary>
 		public const string DataFolderVariable = "UNITY_PERSISTENT_DATA";
 		public static string loadedLevelName { get; internal set; }
-		public static int loadedLevel { get { return Runtime.sceneIndex; } }
 		public static int targetFrameRate;
 		public static string persistentDataPath {
 			get {
@@ -48,7 +47,7 @@ namespace UnityEngine {
 			Values [key] = JsonSerializer.SerializeToElement (value);
 			Save ();
 		}
-		public static void Save () { System.IO.File.WriteAllText (File, JsonSerializer.Serialize (Values)); }
+		static void Save () { System.IO.File.WriteAllText (File, JsonSerializer.Serialize (Values)); }
 
 		public static int GetInt (string key) { return GetInt (key, 0); }
 		public static int GetInt (string key, int defaultValue) {
@@ -57,17 +56,11 @@ namespace UnityEngine {
 			return Values.TryGetValue (key, out e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32 (out value) ? value : defaultValue;
 		}
 		public static void SetInt (string key, int value) { Set (key, value); }
-		public static float GetFloat (string key) {
-			JsonElement e;
-			return Values.TryGetValue (key, out e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle () : 0f;
-		}
-		public static void SetFloat (string key, float value) { Set (key, value); }
 		public static string GetString (string key) {
 			JsonElement e;
 			return Values.TryGetValue (key, out e) && e.ValueKind == JsonValueKind.String ? e.GetString () : string.Empty;
 		}
 		public static void SetString (string key, string value) { Set (key, value); }
-		public static bool HasKey (string key) { return Values.ContainsKey (key); }
 		public static void DeleteAll () {
 			Values.Clear ();
 			Save ();
@@ -91,7 +84,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum KeyCode { None, A, M, S, W, Escape, Space }
+	public enum KeyCode { A, M, S, W, Escape }
 
 	public static class Input {
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
