@@ -51,6 +51,7 @@ public abstract class GameTest : IDisposable {
 		OnePF.OpenIAB.testPaid = false;
 		UnityEngine.Social.scores.Clear ();
 		UnityEngine.Social.achievements.Clear ();
+		FB.photos.Clear ();
 	}
 
 	static IEnumerable<FieldInfo> StaticFields (Type type) {
