@@ -41,8 +41,6 @@ namespace UnityEngine {
 	public class Collision {
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct Ray {
@@ -52,9 +50,7 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Vector3 point;
-		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics {
@@ -134,7 +130,7 @@ namespace UnityEngine {
 				if (!Slab (ray.origin.x, ray.direction.x, min.x, max.x, ref near, ref far) || !Slab (ray.origin.y, ray.direction.y, min.y, max.y, ref near, ref far)
 					|| !Slab (ray.origin.z, ray.direction.z, min.z, max.z, ref near, ref far) || near >= best) continue;
 				best = near;
-				hit = new RaycastHit { point = ray.origin + ray.direction * near, distance = near, collider = c };
+				hit = new RaycastHit { point = ray.origin + ray.direction * near, collider = c };
 			}
 			return hit.collider != null;
 		}

@@ -170,7 +170,6 @@ namespace UnityEngine {
 		/// coroutines, animators, OnGUI, end of frame, delayed Destroy and scene loads.</summary>
 		public static void Frame (float deltaTime) {
 			Time.frameCount++;
-			Time.unscaledDeltaTime = deltaTime;
 			Time.frameDelta = deltaTime * Time.timeScale;
 			RunStarts ();
 			fixedAccumulator += Time.frameDelta;

@@ -73,12 +73,11 @@ namespace UnityEngine {
 		public static float fixedTime;
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1;
-		public static float unscaledDeltaTime;
 		public static int frameCount;
 		/// <summary>Inside FixedUpdate this is the fixed step, as in Unity.</summary>
 		public static float deltaTime { get { return Runtime.inFixedStep ? fixedDeltaTime : frameDelta; } }
 		internal static void Reset () {
-			frameDelta = time = fixedTime = unscaledDeltaTime = 0;
+			frameDelta = time = fixedTime = 0;
 			fixedDeltaTime = 0.02f;
 			timeScale = 1;
 		}
