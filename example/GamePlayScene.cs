@@ -1,5 +1,5 @@
-// The falling-ball game's scene: ball, obstacle rows with blocks and ball items, the camera with its dead zone and
-// remover, theme, panels, buttons, and the remove-ads, Facebook and ad objects. Art and sound are blank.
+// The falling-ball game's scene: ball, obstacle rows with blocks and ball items, the camera with its dead zone,
+// remover and edges, theme, panels, buttons, and the remove-ads, Facebook and ad objects. Art and sound are blank.
 using UnityEngine;
 using UnityEngine.UI;
 using static Kit;
@@ -12,7 +12,10 @@ public static class GamePlayScene {
 		theme.Block_Lv = new[] { new Material { color = new Color (0.8f, 0.8f, 0.8f) }, new Material { color = new Color (0.9f, 0.5f, 0.2f) }, new Material { color = new Color (0.3f, 0.6f, 0.9f) } };
 
 		GameObject camera = Obj ("Main Camera", null, 0, -3, -10).Tagged ("MainCamera");
-		camera.Add<Camera> ().orthographicSize = 8;
+		Camera view = camera.Add<Camera> ();
+		view.orthographicSize = 8;
+		// Solid edges at the screen's sides keep the ball on the field.
+		foreach (float side in new[] { -1f, 1f }) Obj (side < 0 ? "EdgeLeft" : "EdgeRight", camera, side * (view.orthographicSize * view.aspect + 0.5f), 0, 10).Box (1, 40, 4);
 		MyCameraMove cameraMove = camera.Add<MyCameraMove> ();
 		cameraMove.speed = 1;
 		cameraMove.direction = new Vector3 (0, -1, 0);

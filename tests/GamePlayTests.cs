@@ -14,12 +14,16 @@ public class GamePlayTests : GameTest {
 	}
 
 	[Fact]
-	public void TiltSteersTheBallAndAHitPlaysItsEffect () {
-		Do ("tilt 0.2", "wait 0.5");
-		Assert.InRange (Ball.transform.position.x, 2.5f, 3.5f);
-		Do ("tilt 0", "move MetalBall 3 -4 0", "wait 0.05");
-		Assert.Contains (Runtime.Objects (), g => g.name == "HitEffect(Clone)");
+	public void TheBallLandsOnABlockWithOneHitAndTiltSteersItIntoAGap () {
+		Do ("wait 2");
+		float y = Ball.transform.position.y;
+		Assert.Equal (0, Ball.GetComponent<Rigidbody> ().velocity.y);
+		Assert.Single (Runtime.Objects (), g => g.name == "HitEffect(Clone)");
 		Assert.True (Ball.GetComponent<MetalBallController> ().hitSound.isPlaying);
+		GameObject row = Runtime.Objects ().Single (g => g.name.StartsWith ("ObstacleRow") && System.Math.Abs (g.transform.position.y - (y - 0.75f)) < 0.01f);
+		Do (row.name.Contains ("Left") ? "tilt -0.1" : "tilt 0.1", "wait 1", "tilt 0", "wait 0.5");
+		Assert.InRange (System.Math.Abs (Ball.transform.position.x), 2.5f, 3.5f);
+		Assert.True (Ball.transform.position.y < y - 1);
 	}
 
 	[Fact]
@@ -35,8 +39,8 @@ public class GamePlayTests : GameTest {
 	[Fact]
 	public void ScoreFromDepthSpeedsTheCameraAndChangesTheBlockColour () {
 		GamePlay_ThemeController theme = Find<GamePlay_ThemeController> ("ThemeController");
-		Do ("wait 2");
-		Assert.Matches ("^SCORE : [1-9][0-9]*$", TextOf ("Score"));
+		Do ("move MetalBall 0 -9 0", "wait 0.1");
+		Assert.Equal ("SCORE : 5", TextOf ("Score"));
 		Assert.True (Find<MyCameraMove> ("Main Camera").speed > 1);
 		Do ("move MetalBall 0 -98 0", "wait 1");
 		Assert.NotEqual (theme.Block_Lv [0].color.b, theme.Block_Base.color.b);
@@ -55,8 +59,7 @@ public class GamePlayTests : GameTest {
 	public void TheDeadZoneEndsTheGameKeepsTheBestScoreAndReportsIt () {
 		GamePlay_GameController.count = 2;
 		Start ("GamePlay");
-		Do ("wait 1");
-		Die ();
+		Do ("wait 15");
 		int score = PlayerPrefs.GetInt ("BestScore");
 		Assert.True (score > 0);
 		Assert.Equal ("BEST SCORE : " + score, TextOf ("GameOverBestScore"));

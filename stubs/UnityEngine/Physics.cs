@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics (no physics engine is rebuilt here): box colliders as axis-aligned boxes, rigidbodies
-// that move by their velocity with no collision response, enter messages for new overlaps, and raycasts.
+// that move by their velocity and are pushed out of solid boxes, enter messages for new contacts, and raycasts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,7 +62,7 @@ namespace UnityEngine {
 				.Where (c => c.enabled && !c.destroyed).ToList ();
 		}
 
-		/// <summary>One fixed step: bodies move, then each pair that newly overlaps gets its enter messages.</summary>
+		/// <summary>One fixed step: bodies move and are pushed out of solid boxes; each pair newly in contact gets its enter messages.</summary>
 		internal static void Step (HashSet<string> touching) {
 			float dt = Time.fixedDeltaTime;
 			foreach (Rigidbody body in Runtime.SceneObjects ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Rigidbody> ()).ToList ()) {
@@ -93,6 +93,10 @@ namespace UnityEngine {
 						Vector3 hi = new Vector3 (Math.Min (amax.x, bmax.x), Math.Min (amax.y, bmax.y), Math.Min (amax.z, bmax.z));
 						enters.Add (Tuple.Create (a, b, (lo + hi) / 2));
 					}
+					// A resting body sinks in a little each step, so it stays in contact and gets one enter.
+					if (a.isTrigger || b.isTrigger) continue;
+					if (!ra.isKinematic) PushOut (ra, amin, amax, bmin, bmax);
+					else if (rb != null && !rb.isKinematic) PushOut (rb, bmin, bmax, amin, amax);
 				}
 			}
 			touching.Clear ();
@@ -107,6 +111,25 @@ namespace UnityEngine {
 				}
 			}
 		}
+
+		/// <summary>Moves the body out of the other box along the axis of least overlap and stops it along that axis.</summary>
+		static void PushOut (Rigidbody body, Vector3 min, Vector3 max, Vector3 otherMin, Vector3 otherMax) {
+			Vector3 up = otherMax - min, down = otherMin - max, v = body.velocity;
+			Vector3 way = new Vector3 (Shorter (up.x, down.x), Shorter (up.y, down.y), Shorter (up.z, down.z));
+			if (Math.Abs (way.x) <= Math.Abs (way.y) && Math.Abs (way.x) <= Math.Abs (way.z)) {
+				way = new Vector3 (way.x, 0, 0);
+				v.x = 0;
+			} else if (Math.Abs (way.y) <= Math.Abs (way.z)) {
+				way = new Vector3 (0, way.y, 0);
+				v.y = 0;
+			} else {
+				way = new Vector3 (0, 0, way.z);
+				v.z = 0;
+			}
+			body.transform.position += way;
+			body.velocity = v;
+		}
+		static float Shorter (float a, float b) { return Math.Abs (a) < Math.Abs (b) ? a : b; }
 
 		/// <summary>Goes to the collider's object and, when the body is on a parent, to the body's object too.</summary>
 		static void Send (Collider self, string message, object other) {
