@@ -80,6 +80,10 @@ public class DinoHome_OpenIAPController : MonoBehaviour {
 	}
 
 	void purchaseSucceededEvent (OnePF.Purchase purchase) {
+		// The one-time packs stay owned, so a restore hands them back; the others are consumed and can be bought again.
+		if (purchase.Sku != "ultimateCharacter" && purchase.Sku != "removeAds" && purchase.Sku != "unlockAllSkill") {
+			OnePF.OpenIAB.consumeProduct (purchase);
+		}
 		buyGemButtonController.SendMessage ("BuySuccessPack", purchase.Sku);
 	}
 

@@ -98,6 +98,20 @@ public class DinoTests : GameTest {
 	}
 
 	[Fact]
+	public void ARestoreOnANewInstallBringsBackTheOneTimePackButNoGems () {
+		Home ();
+		OnePF.OpenIAB.testPaid = true;
+		Do ("click ButtonController MainMenu_GemItemShop", "click BuyGemButtonController BuyGemPack pack_1", "click BuyGemButtonController BuyGemPack ultimateCharacter");
+		Restart ("DinoSimulator_Home", true);
+		Do ("wait 0.1", "click ButtonController MainMenu_GemItemShop");
+		Assert.False (StaticStatus_Player.Character_2.isUnlock);
+		Do ("click BuyGemButtonController RestorePurchase");
+		Assert.True (StaticStatus_Player.Character_2.isUnlock);
+		Assert.True (Shown ("UltimateCharacter_SoldOut"));
+		Assert.Equal (0, StaticStatus_Game.nowGem);
+	}
+
+	[Fact]
 	public void MenuButtonsOpenAndCloseTheirPanelsAndEveryFourthDeathOpensTheMiniShop () {
 		Home ();
 		Do ("click ButtonController MainMenu_Upgrade");
@@ -129,7 +143,8 @@ public class DinoTests : GameTest {
 		Assert.False (Shown ("SelectButton"));
 		Do ("click GameController BackSelectCharacter", "click ButtonController SelectChar_Back", "wait 2");
 		Assert.True (Shown ("MainMenu"));
-		StaticStatus_Player.Character_2.isUnlock = true;
+		OnePF.OpenIAB.testPaid = true;
+		Do ("click ButtonController MainMenu_GemItemShop", "click BuyGemButtonController BuyGemPack ultimateCharacter");
 		Do ("click ButtonController MainMenu_Mission", "wait 2", "click GameController NextSelectCharacter", "click ButtonController SelectThisCharacter");
 		Assert.Equal (1, StaticStatus_Player.NowPlayer.nowCharacterIndex);
 		Assert.True (Shown ("SelectMission"));

@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable {
 		ResetStatics ();
 		UnityEngine.Debug.errorCount = 0;
 		UnityEngine.Random.InitState (1);
+		OnePF.OpenIAB.inventory.purchases.Clear ();
 		Console.SetOut (output);
 	}
 
@@ -61,9 +62,11 @@ public abstract class GameTest : IDisposable {
 	/// <summary>Starts the scene as the example host does.</summary>
 	protected void Start (string scene) { host.Start (scene); }
 
-	/// <summary>Quits and starts again as a new process would: statics as at start, the data folder kept.</summary>
-	protected void Restart (string scene) {
+	/// <summary>Quits and starts again as a new process would: statics as at start, the data folder kept, or emptied as
+	/// on a new install. The store keeps its purchases.</summary>
+	protected void Restart (string scene, bool newInstall = false) {
 		Runtime.Quit ();
+		if (newInstall) Directory.Delete (dataFolder, true);
 		ResetStatics ();
 		host.Start (scene);
 	}

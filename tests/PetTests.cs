@@ -220,6 +220,23 @@ public class PetTests : GameTest {
 	}
 
 	[Fact]
+	public void ARestoreOnANewInstallBringsBackTheOneTimePackButNoGems () {
+		Home ();
+		OnePF.OpenIAB.testPaid = true;
+		Do ("click ButtonController Hunt_Button", "wait 1", "click ButtonController ItemShop_Button");
+		Do ("click BuyGemButtonController BuyGemPack pack_1", "click BuyGemButtonController BuyGemPack unlockAllSkill");
+		Restart ("VirrtualPet_Home", true);
+		Do ("wait 0.5", "click ButtonController Hunt_Button", "wait 1", "click ButtonController ItemShop_Button");
+		double gems = StaticPetStatus_Game.totalGem;
+		Assert.True (Shown ("UnlockAllSkill_Buy"));
+		Do ("click BuyGemButtonController RestorePurchase");
+		Assert.True (Shown ("UnlockAllSkill_SoldOut"));
+		Assert.Equal (gems, StaticPetStatus_Game.totalGem);
+		Do ("click ButtonController Home_Button", "wait 1");
+		Assert.Equal (StaticPetStatus_Player.skillName.Length - 1, StaticPetStatus_Player.numberUnlockSkill);
+	}
+
+	[Fact]
 	public void TheRaceCountsDownTapsSpeedUpSwapsLanesAndAWinUnlocksTheStageWithAReward () {
 		Race ();
 		Assert.Equal ("GO", TextOf ("RaceCountdown"));

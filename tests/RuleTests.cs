@@ -135,8 +135,5 @@ public class RuleTests : GameTest {
 		Assert.Equal (1, StaticPetStatus_Player.numberUnlockSkill);
 		Assert.Contains ("EFFECT", VirtualPetEquationFormula.VP_Player.EqUnlockSkillWord (6));
 		Assert.DoesNotContain ("EFFECT", VirtualPetEquationFormula.VP_Player.EqUnlockSkillWord (7));
-		PlayerPrefs.SetInt ("unlockAllSkill", 1);
-		UtilityVirtualPet_Player.CalculateStatus ();
-		Assert.Equal (StaticPetStatus_Player.skillName.Length - 1, StaticPetStatus_Player.numberUnlockSkill);
 	}
 }

@@ -1,5 +1,7 @@
-// Stand-in for the OpenIAB in-app billing plug-in, which can't be had here: billing is supported, the inventory holds
-// nothing, every purchase answers unpaid and a restore restores nothing. Events are raised at once.
+// Stand-in for the OpenIAB in-app billing plug-in, which can't be had here: billing is supported and every purchase
+// answers unpaid, so with nothing bought a restore hands back nothing. Only a test that sets testPaid buys: the
+// purchase stays in the inventory until it is consumed, and a restore hands back each purchase held. Events are
+// raised at once.
 #pragma warning disable 0067 // events this stand-in never raises
 using System;
 using System.Collections.Generic;
@@ -32,7 +34,8 @@ namespace OnePF {
 		/// <summary>For tests only: when true, a purchase is paid and kept in the inventory. Never set by the game.</summary>
 		public static bool testPaid;
 
-		static readonly Inventory inventory = new Inventory ();
+		/// <summary>The purchases that the store holds for this user; like a store account, they outlive a new install.</summary>
+		public static readonly Inventory inventory = new Inventory ();
 
 		public static void mapSku (string sku, string storeName, string storeSku) {
 		}
@@ -56,7 +59,13 @@ namespace OnePF {
 			}
 		}
 
+		public static void consumeProduct (Purchase purchase) {
+			inventory.purchases.Remove (purchase);
+			OpenIABEventManager.RaiseConsumePurchaseSucceeded (purchase);
+		}
+
 		public static void restoreTransactions () {
+			foreach (Purchase purchase in inventory.purchases.ToArray ()) OpenIABEventManager.RaiseTransactionRestored (purchase);
 			OpenIABEventManager.RaiseRestoreSucceeded ();
 		}
 	}
@@ -80,5 +89,7 @@ public static class OpenIABEventManager {
 	internal static void RaiseQueryInventorySucceeded (OnePF.Inventory inventory) { queryInventorySucceededEvent?.Invoke (inventory); }
 	internal static void RaisePurchaseSucceeded (OnePF.Purchase purchase) { purchaseSucceededEvent?.Invoke (purchase); }
 	internal static void RaisePurchaseFailed (int errorCode, string message) { purchaseFailedEvent?.Invoke (errorCode, message); }
+	internal static void RaiseConsumePurchaseSucceeded (OnePF.Purchase purchase) { consumePurchaseSucceededEvent?.Invoke (purchase); }
 	internal static void RaiseRestoreSucceeded () { restoreSucceededEvent?.Invoke (); }
+	internal static void RaiseTransactionRestored (OnePF.Purchase purchase) { transactionRestoredEvent?.Invoke (purchase); }
 }
