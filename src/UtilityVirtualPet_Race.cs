@@ -1,10 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// A stage's speed scale runs from its slowest rival to two rival spreads above its fastest, so
-/// rivals run 5 to 10 in game units and a pet at the stage's unlock level (speed level+10) tops
-/// out at 15.5 to 17; tapping steadily about 4 times a second or more wins.
-/// </summary>
+/// <summary>The race's speed rules: a stage's speed scale, range conversion and the run animation's speed.</summary>
 public class UtilityVirtualPet_Race : MonoBehaviour
 {
 	public static float ConvertRange (float value, float fromMin, float fromMax, float toMin, float toMax)

@@ -63,7 +63,7 @@ public class Utility_BuyItem : MonoBehaviour {
 			StaticStatus_Game.valueGoldReward = 30000;
 		}
 
-		if (pack.Contains ("moreGold")) {
+		if (CheckPriceGold (pack) > 0) {
 			StaticStatus_Game.nowGold += StaticStatus_Game.valueGoldReward;
 		}
 	}

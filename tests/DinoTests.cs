@@ -66,6 +66,8 @@ public class DinoTests : GameTest {
 		Assert.Equal (1000, StaticStatus_Game.nowGold);
 		Assert.Equal (5, StaticStatus_Game.nowGem);
 		Assert.Equal ("RECEIVE 1K GOLD", TextOf ("BuyEffect"));
+		Do ("click GoldItemShop BuyGoldPack moreGold_9");
+		Assert.Equal (1000, StaticStatus_Game.nowGold);
 	}
 
 	[Fact]

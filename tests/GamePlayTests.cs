@@ -88,9 +88,12 @@ public class GamePlayTests : GameTest {
 		Do ("click GameOverButtons GameOver_Retry", "wait 1");
 		Assert.NotNull (Ball);
 		Die ();
+		Do ("click GameOverButtons GameOver_Home", "wait 1");
+		Assert.NotNull (Ball);
+		Die ();
 		Do ("click GameOverButtons Refresh", "wait 1");
 		Assert.NotNull (Ball);
-		Assert.Equal (3, GamePlay_GameController.count);
+		Assert.Equal (4, GamePlay_GameController.count);
 	}
 
 	[Fact]

@@ -136,4 +136,12 @@ public class RuleTests : GameTest {
 		Assert.Contains ("EFFECT", VirtualPetEquationFormula.VP_Player.EqUnlockSkillWord (6));
 		Assert.DoesNotContain ("EFFECT", VirtualPetEquationFormula.VP_Player.EqUnlockSkillWord (7));
 	}
+
+	[Fact]
+	public void ACounterTakesTheUnitThatItRoundsTo () {
+		Assert.Equal ("950", ChangeNumberToUnit.ChangeToUnit (950));
+		Assert.Equal ("1.5K", ChangeNumberToUnit.ChangeToUnit (1500));
+		Assert.Equal ("1M", ChangeNumberToUnit.ChangeToUnit (999950));
+		Assert.Equal ("1B", ChangeNumberToUnit.ChangeToUnit (999999999));
+	}
 }

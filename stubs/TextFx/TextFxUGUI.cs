@@ -1,4 +1,4 @@
-// Stand-in for the TextFx text-animation plug-in, which can't be had here: no animation is played, each request is counted.
+// Stand-in for the TextFx text-animation plug-in, which can't be had here: no animation is played.
 namespace TextFx {
 
 	public class TextFxUGUI : UnityEngine.UI.Text {
@@ -8,15 +8,10 @@ namespace TextFx {
 
 	public class TextFxAnimationManager {
 
-		/// <summary>How many animations were asked for.</summary>
-		public int playCount;
-
 		public void PlayAnimation (float delay) {
-			playCount++;
 		}
 
 		public void PlayAnimation (int animationIndex, float delay) {
-			playCount++;
 		}
 	}
 }

@@ -30,10 +30,6 @@ namespace UnityEngine {
 			if (obj) Runtime.ScheduleDestroy (obj, delay);
 		}
 
-		public static T Instantiate<T> (T original) where T : Object {
-			GameObject source = original is Component ? ((Component)(Object)original).gameObject : (GameObject)(Object)original;
-			return Runtime.Copy (original, source, source.transform.position, source.transform.rotation);
-		}
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			GameObject source = original is Component ? ((Component)(Object)original).gameObject : (GameObject)(Object)original;
 			return Runtime.Copy (original, source, position, rotation);
@@ -49,7 +45,6 @@ namespace UnityEngine {
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject () : this ("New Game Object") { }
 		public GameObject (string name) {
 			this.name = name;
 			transform = new Transform ();
@@ -126,7 +121,6 @@ namespace UnityEngine {
 			return null;
 		}
 		public void SendMessage (string methodName) { go.SendMessage (methodName); }
-		public void SendMessage (string methodName, object value) { go.SendMessage (methodName, value); }
 	}
 
 	public class Behaviour : Component {
@@ -148,8 +142,7 @@ namespace UnityEngine {
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		public Transform parent { get { return parentTransform; } set { SetParent (value, true); } }
-		public int childCount { get { return children.Count; } }
+		public Transform parent { get { return parentTransform; } }
 		public Transform GetChild (int index) { return children [index]; }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
@@ -190,7 +183,6 @@ namespace UnityEngine {
 		public void Translate (Vector3 v) { position += rotation * v; }
 		public void Rotate (Vector3 eulers) { localRotation = localRotation * Quaternion.Euler (eulers); }
 		public void LookAt (Vector3 target) { rotation = Quaternion.LookRotation (target - position); }
-		public void LookAt (Transform target) { LookAt (target.position); }
 	}
 
 	public class MonoBehaviour : Behaviour {

@@ -140,7 +140,6 @@ namespace UnityEngine {
 		}
 
 		public static bool Raycast (Ray ray, out RaycastHit hit) { return Raycast (ray, out hit, float.PositiveInfinity, DefaultRaycastLayers); }
-		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance) { return Raycast (ray, out hit, maxDistance, DefaultRaycastLayers); }
 		/// <summary>The nearest box that the ray enters within the distance, on a layer of the mask.</summary>
 		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance, int layerMask) {
 			hit = new RaycastHit ();
