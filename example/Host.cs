@@ -55,7 +55,6 @@ public class Host {
 			target.SendMessage ("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
 			break;
 		case "key":
-			while (!Runtime.StepsFixed (FrameTime)) Runtime.Frame (FrameTime);
 			Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), w [1], true));
 			break;
 		case "tilt":

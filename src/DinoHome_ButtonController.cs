@@ -75,7 +75,6 @@ public class DinoHome_ButtonController : MonoBehaviour {
 	
 	public void MainMenu_Shop () {
 		MainMenu_GoldItemShop ();
-		AudioSource.PlayClipAtPoint (click_sound, this.transform.position);
 	}
 
 	public void MainMenu_Setting () {

@@ -39,10 +39,13 @@ public class DinoHome_GameController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// The editor only, so a player's key press never erases the saved progress.
+		#if UNITY_EDITOR
 		if (Input.GetKeyDown (KeyCode.M)) {
 			PlayerPrefs.DeleteAll ();
 			Debug.Log ("Delete All PlayerPrefs");
 		}
+		#endif
 	}
 
 	void SaveTimeFirstPlay () {

@@ -30,9 +30,12 @@ public class GamePlay_GameController : MonoBehaviour {
 		SetInitial ();
 	}
 
+	void Update () {
+		CheckQuitGame ();
+	}
+
 	void FixedUpdate () {
 		CheckScore ();
-		CheckQuitGame ();
 	}
 
 	void SetInitial () {

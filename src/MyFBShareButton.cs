@@ -117,6 +117,7 @@ public class MyFBShareButton : MonoBehaviour {
 		tex.Apply();
 		
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image",screenshot,"screenshot.png");
 		FB.API("me/photos", Facebook.HttpMethod.POST, TakeScreenshotCallBack, wwwForm);

@@ -23,17 +23,17 @@ public class UtilityVirtualPet_FoodHunt : MonoBehaviour
 	public static void CalculateTotalTimeSpawn ()
 	{
 		if (PlayerPrefs.GetString ("totalTimeSpawnDate") != string.Empty) {
-			// The stamp is written and parsed with the current culture, so it must be read back
-			// under the same culture settings.
-			StaticPetStatus_Food.totalTimeSpawn += (System.DateTime.Now - System.Convert.ToDateTime (PlayerPrefs.GetString ("totalTimeSpawnDate"))).TotalSeconds;
-			PlayerPrefs.SetString ("totalTimeSpawnDate", System.DateTime.Now.ToString ());
+			// The stamp is written and parsed with the invariant culture, so a change of the device's
+			// language or region still reads it back.
+			StaticPetStatus_Food.totalTimeSpawn += (System.DateTime.Now - System.Convert.ToDateTime (PlayerPrefs.GetString ("totalTimeSpawnDate"), System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
+			PlayerPrefs.SetString ("totalTimeSpawnDate", System.DateTime.Now.ToString (System.Globalization.CultureInfo.InvariantCulture));
 		} else {
-			PlayerPrefs.SetString ("totalTimeSpawnDate", System.DateTime.Now.ToString ());
+			PlayerPrefs.SetString ("totalTimeSpawnDate", System.DateTime.Now.ToString (System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 
 	public static void SaveTotalTimeSpawnDate ()
 	{
-		PlayerPrefs.SetString ("totalTimeSpawnDate", System.DateTime.Now.ToString ());
+		PlayerPrefs.SetString ("totalTimeSpawnDate", System.DateTime.Now.ToString (System.Globalization.CultureInfo.InvariantCulture));
 	}
 }

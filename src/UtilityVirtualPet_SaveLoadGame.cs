@@ -50,8 +50,12 @@ public class UtilityVirtualPet_SaveLoadGame : MonoBehaviour
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new SavePetStatusBinder ();
 			FileStream file = File.Open (Application.persistentDataPath + "/VirtualPet.dat", FileMode.Open);
-			SavePetStatus_VirtualPet save = (SavePetStatus_VirtualPet)bf.Deserialize (file);
-			file.Close ();
+			SavePetStatus_VirtualPet save;
+			try {
+				save = (SavePetStatus_VirtualPet)bf.Deserialize (file);
+			} finally {
+				file.Close ();
+			}
 
 			StaticPetStatus_Game.totalFood = save.totalFood;
 			StaticPetStatus_Game.totalGem = save.totalGem;

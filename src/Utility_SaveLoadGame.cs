@@ -103,9 +103,13 @@ public class Utility_SaveLoadGame : MonoBehaviour {
 			bf.Binder = new SaveStatusBinder();
 			FileStream file = File.Open(Application.persistentDataPath + "/DinoSim.dat", FileMode.Open);
 			// Only SaveStatus_DinoGame can come back from the stream, since the binder rejects
-			// every other type.
-			SaveStatus_DinoGame save = (SaveStatus_DinoGame)bf.Deserialize(file);
-			file.Close();
+			// every other type. The file is closed even when that throws.
+			SaveStatus_DinoGame save;
+			try {
+				save = (SaveStatus_DinoGame)bf.Deserialize(file);
+			} finally {
+				file.Close();
+			}
 
 			// Only stored values are restored. Values derived from them, such as maxExp, base
 			// stats, ability values and the unlocked mission, must be recalculated by the caller

@@ -84,12 +84,14 @@ public class VPHome_FeedPetUIController : MonoBehaviour
 
     void Update()
     {
-        //Debug
+        //Debug: the editor only, so a player's key press never erases the saved progress.
+        #if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.A))
         {
             PlayerPrefs.DeleteAll();
             Debug.Log("Delete All PlayerPrefs");
         }
+        #endif
     }
 
     private void SaveTimeFirstPlay()
@@ -99,7 +101,7 @@ public class VPHome_FeedPetUIController : MonoBehaviour
         if(PlayerPrefs.GetString("firstTimePlay") == string.Empty)
         {
             PlayerPrefs.SetString("firstTimePlay", DateTime.Now.ToString());
-            PlayerPrefs.SetString("totalTimeSpawnDate", DateTime.Now.ToString());
+            PlayerPrefs.SetString("totalTimeSpawnDate", DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 
@@ -108,9 +110,8 @@ public class VPHome_FeedPetUIController : MonoBehaviour
         // A stored value of 0 marks a first run; after the defaults are saved it is set to 1.
         if (PlayerPrefs.GetInt("checkFirstPlayGame") == 0)
         {
-            //For Testing
-            StaticPetStatus_Game.totalFood = 96969696;
-            StaticPetStatus_Game.totalGem = 96969696;
+            StaticPetStatus_Game.totalFood = 0;
+            StaticPetStatus_Game.totalGem = 0;
             
             StaticPetStatus_Game.stageClearReward = 0;
 

@@ -11,10 +11,9 @@ public class VPRace_SwipeLaneController : MonoBehaviour
 	public GameObject[] allDinoRacing;
 
 	/// <summary>
-	/// Fixed at four lanes; SetAllPosX reads allDinoRacing[0..3], so the array needs at least four
-	/// entries.
+	/// One lane a racer; SetAllPosX reads each racer's x at the start.
 	/// </summary>
-	private float[] xPosLane = new float[4];
+	private float[] xPosLane;
 	[Tooltip ("Normal Variable")]
 	private GameObject dino_1;
 	private float newDinoPosX_1;
@@ -43,6 +42,7 @@ public class VPRace_SwipeLaneController : MonoBehaviour
 
 	private void SetAllPosX ()
 	{
+		xPosLane = new float[allDinoRacing.Length];
 		for (int index = 0; index < xPosLane.Length; index++) {
 			xPosLane [index] = allDinoRacing [index].transform.position.x;
 		}

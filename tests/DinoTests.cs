@@ -20,6 +20,7 @@ public class DinoTests : GameTest {
 		StaticStatus_Game.nowGold = 2500;
 		StaticStatus_Game.nowGem = 7;
 		StaticStatus_Player.NowPlayer.nowLevel = 2;
+		Do ("key M");
 		Restart ("DinoSimulator_Home");
 		Do ("wait 0.1");
 		Assert.Equal ("2.5K", TextOf ("Gold"));

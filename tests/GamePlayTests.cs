@@ -79,6 +79,18 @@ public class GamePlayTests : GameTest {
 	}
 
 	[Fact]
+	public void OneEscapeOpensThePanelInAFrameWithNoPhysicsStepOrWithTwo () {
+		Input.PressKey (KeyCode.Escape);
+		Runtime.Frame (0.001f);
+		Assert.NotNull (Find ("QuitGameUI"));
+		Do ("click GameController CancelQuitGame");
+		Input.PressKey (KeyCode.Escape);
+		Runtime.Frame (0.05f);
+		Assert.NotNull (Find ("QuitGameUI"));
+		Assert.False (Runtime.QuitRequested);
+	}
+
+	[Fact]
 	public void GameOverButtonsRetryGoHomeRateAndRefresh () {
 		Die ();
 		Do ("click GameOverButtons GameOver_Rate", "click GameOverButtons GameOver_MoreGame", "click GameOverButtons GameOver_LeaderBoard");

@@ -1,4 +1,5 @@
 // The dinosaur pet (scenes VirrtualPet_Home, VirrtualPet_Hunt and VirrtualPet_Race), jobs 24-34, then the rules they rest on.
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -40,12 +41,25 @@ public class PetTests : GameTest {
 		Assert.True (File.Exists (Path.Combine (Application.persistentDataPath, "VirtualPet.dat")));
 		Assert.Equal ("LEVEL\n: 1", TextOf ("Level"));
 		Assert.Equal ("1", TextOf ("FoodNeed"));
+		Assert.Equal ("0", TextOf ("FoodNumber"));
+		Assert.Equal (0, StaticPetStatus_Game.totalGem);
 		Assert.Equal (60, StaticPetStatus_Player.nowHP);
 		Assert.False (Shown ("Window_Reward") || Shown ("Window_MiniShop"));
 		StaticPetStatus_Player.level = 4;
 		StaticPetStatus_Game.totalFood = 35;
-		Restart ("VirrtualPet_Home");
+		Do ("key A");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		try {
+			// The stamp of the time spent away is written under one region setting and read under another.
+			CultureInfo.CurrentCulture = new CultureInfo ("th-TH");
+			Restart ("VirrtualPet_Home");
+			CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+			Restart ("VirrtualPet_Home");
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 		Do ("wait 0.5");
+		Assert.InRange (StaticPetStatus_Food.totalTimeSpawn, 0, 60);
 		Assert.Equal ("LEVEL\n: 4", TextOf ("Level"));
 		Assert.Equal ("35", TextOf ("FoodNumber"));
 		Assert.Equal ("4", TextOf ("FoodNeed"));

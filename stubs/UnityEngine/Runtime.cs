@@ -161,11 +161,6 @@ namespace UnityEngine {
 			return true;
 		}
 
-		/// <summary>Whether a frame of this length runs at least one FixedUpdate.</summary>
-		public static bool StepsFixed (float deltaTime) {
-			return fixedAccumulator + deltaTime * Time.timeScale >= Time.fixedDeltaTime - 1e-6f;
-		}
-
 		/// <summary>One frame: Start, FixedUpdate with physics every 0.02 s of game time, Update, Invoke timers,
 		/// coroutines, animators, OnGUI, end of frame, delayed Destroy and scene loads.</summary>
 		public static void Frame (float deltaTime) {
@@ -305,7 +300,12 @@ namespace UnityEngine {
 		static void DestroyNow (Object obj) {
 			GameObject g = obj as GameObject;
 			if (g == null) {
-				Component c = (Component)obj;
+				Component c = obj as Component;
+				// An asset, such as a texture, is only marked destroyed.
+				if (ReferenceEquals (c, null)) {
+					obj.destroyed = true;
+					return;
+				}
 				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken && ((MonoBehaviour)c).enabled && c.gameObject.activeInHierarchy && c.gameObject.inScene) Call (c, "OnDisable", null);
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
