@@ -121,7 +121,7 @@ public static class GamePlayScene {
 
 	/// <summary>A row of two blocks with a gap at gapX, and a ball item in the gap.</summary>
 	static GameObject Row (string name, float gapX, Material blockBase) {
-		GameObject row = Prefab (name);
+		GameObject row = Obj (name);
 		MyObstacleLevel level = row.Add<MyObstacleLevel> ();
 		foreach (float side in new[] { -1f, 1f }) {
 			float edge = gapX + side * 1.25f, far = side * 6f;
@@ -134,6 +134,6 @@ public static class GamePlayScene {
 		item.Box (0.6f, 0.6f, 0.6f, true);
 		item.Add<MyBallItem> ();
 		level.BallItems = new[] { item };
-		return row;
+		return Runtime.MakePrefab (row);
 	}
 }
