@@ -26,7 +26,7 @@ public class DinoHome_GameController : MonoBehaviour {
 		// Keeps the screen from dimming and caps the frame rate at 80.
 		Application.targetFrameRate = 80;
 
-		SetStatusFirtPlay ();
+		SetStatusFirstPlay ();
 		LoadGameData ();
 		Utility_GameTesting.LoadDataForTesting ();
 	}
@@ -54,7 +54,7 @@ public class DinoHome_GameController : MonoBehaviour {
 		}
 	}
 
-	void SetStatusFirtPlay () {
+	void SetStatusFirstPlay () {
 		// A missing checkFirstPlayGame key reads as 0, so this block runs once per install. The
 		// flag is written only after SaveData.
 		if (PlayerPrefs.GetInt("checkFirstPlayGame") == 0) {

@@ -25,9 +25,9 @@ public class DinoPlay_CharacterStatusController : MonoBehaviour {
 			bullet = skillBullet;
 		}
 
-		GameObject temp = (GameObject)Instantiate (bullet, firePos.position, firePos.rotation);
-		temp.GetComponent<Rigidbody> ().velocity = firePos.rotation * Vector3.forward * speedBullet;
-		Destroy (temp, 2f);
+		GameObject firedBullet = (GameObject)Instantiate (bullet, firePos.position, firePos.rotation);
+		firedBullet.GetComponent<Rigidbody> ().velocity = firePos.rotation * Vector3.forward * speedBullet;
+		Destroy (firedBullet, 2f);
 	}
 }
 

@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class DinoPlay_SpecialEffect_Camera : MonoBehaviour {
 
-	private Vector3 positionTemp;
+	private Vector3 restPosition;
 	private Vector3 forcePower;
 	private float speedShake;
 	private bool isCameraCircle;
 
 	void Start () {
 		StaticDinoPlay_SpecialEffect_Camera.cameraEffect = this;
-		positionTemp = transform.parent.localPosition;
+		restPosition = transform.parent.localPosition;
 	}
 
 	public void Shake (Vector3 power, float newSpeed) {
@@ -24,7 +24,7 @@ public class DinoPlay_SpecialEffect_Camera : MonoBehaviour {
 	private void ShakeEffect () {
 		if (Vector3.Distance (forcePower, Vector3.zero) > 0.01f) {
 			forcePower = Vector3.Lerp (forcePower, Vector3.zero, Time.fixedDeltaTime * speedShake);
-			transform.parent.localPosition = positionTemp + new Vector3 (Mathf.Cos (Time.fixedTime * 80f) * forcePower.x, Mathf.Cos (Time.fixedTime * 80f) * forcePower.y, Mathf.Cos (Time.fixedTime * 80f) * forcePower.z);
+			transform.parent.localPosition = restPosition + new Vector3 (Mathf.Cos (Time.fixedTime * 80f) * forcePower.x, Mathf.Cos (Time.fixedTime * 80f) * forcePower.y, Mathf.Cos (Time.fixedTime * 80f) * forcePower.z);
 		}
 	}
 
@@ -38,7 +38,7 @@ public class DinoPlay_SpecialEffect_Camera : MonoBehaviour {
 	public void SetCameraNewPos (Transform newPos) {
 		transform.parent.position = newPos.position;
 		transform.parent.rotation = newPos.rotation;
-		positionTemp = transform.parent.localPosition;
+		restPosition = transform.parent.localPosition;
 	}
 
 	private void MoveCameraCircle () {
@@ -56,7 +56,7 @@ public class DinoPlay_SpecialEffect_Camera : MonoBehaviour {
 public static class StaticDinoPlay_SpecialEffect_Camera {
 	public static DinoPlay_SpecialEffect_Camera cameraEffect;
 
-	public static void FirwWorkShake () {
+	public static void FireWorkShake () {
 		cameraEffect.Shake (new Vector3 (0.15f, 0.15f, 0.15f), 3f);
 	}
 

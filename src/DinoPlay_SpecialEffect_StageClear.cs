@@ -40,16 +40,16 @@ public class DinoPlay_SpecialEffect_StageClear : MonoBehaviour {
 		// Child index 3 is taken to be the placeholder model; a hierarchy with fewer than four
 		// children throws here.
 		Destroy (gameObject.transform.GetChild (3).gameObject);
-		GameObject temp = (GameObject)Instantiate (allCharacter[StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
-		temp.transform.SetParent (gameObject.transform);
+		GameObject character = (GameObject)Instantiate (allCharacter[StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
+		character.transform.SetParent (gameObject.transform);
 		// The new character's Animator must sit on its first child, or myAnimator stays null.
-		myAnimator = temp.transform.GetChild (0).GetComponent<Animator>();
+		myAnimator = character.transform.GetChild (0).GetComponent<Animator>();
 	}
 
 	void FireWorkEffect () {
 		int posNo = Random.Range (0, allEffectPos.Length);
 		Destroy (Instantiate (stageClearEffect, allEffectPos [posNo].transform.position, allEffectPos [posNo].transform.rotation), 1f);
-		StaticDinoPlay_SpecialEffect_Camera.FirwWorkShake ();
+		StaticDinoPlay_SpecialEffect_Camera.FireWorkShake ();
 
 		int randomPlaySound = Random.Range (0, 100);
 		// About 60 in 100 fireworks play the sound (Random.Range over 0..99).

@@ -36,9 +36,9 @@ public class GamePlay_ButtonController : MonoBehaviour {
 	/// <summary>
 	/// Waits as long as the fade reports before loading.
 	/// </summary>
-	IEnumerator LoadScene(string temp){
+	IEnumerator LoadScene(string sceneName){
 		float waitTime = this.gameObject.GetComponent<Fading>().BeginFade(1);
 		yield return new WaitForSeconds(waitTime);
-		Application.LoadLevel(temp);
+		Application.LoadLevel(sceneName);
 	}
 }

@@ -18,8 +18,8 @@ public class MyBallItem : MonoBehaviour {
 	/// <summary>
 	/// Called through SendMessage from MetalBallController.
 	/// </summary>
-	void SetActive (Vector3 temp) {
-		target = temp;
+	void SetActive (Vector3 newTarget) {
+		target = newTarget;
 		isActive = true;
 	}
 }

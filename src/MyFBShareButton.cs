@@ -126,13 +126,13 @@ public class MyFBShareButton : MonoBehaviour {
 
 	public void TakeScreenshotCallBack(FBResult result){
 
-		var responce = Json.Deserialize(result.Text) as Dictionary<string,object>;
+		var response = Json.Deserialize(result.Text) as Dictionary<string,object>;
         object obj = 0;
-        if (responce == null || responce.Count <= 0 || responce.TryGetValue ("cancelled", out obj))
+        if (response == null || response.Count <= 0 || response.TryGetValue ("cancelled", out obj))
         {
 			Debug.LogWarning("Request cancelled");
 
-        }else if (responce.TryGetValue ("id",out obj)){
+        }else if (response.TryGetValue ("id",out obj)){
 			ShareScreenShotWithFriends((string)obj);
 						
 		}

@@ -34,13 +34,13 @@ public class MyIABButton : MonoBehaviour {
 	
 	void InitializeIAB(){
 		// Initializing IAB
-		OnePF.Options opions = new OnePF.Options();
-	    opions.checkInventory = false;
-	    opions.prefferedStoreNames = new string[] { OnePF.OpenIAB_Android.STORE_GOOGLE };
-	    opions.verifyMode = OnePF.OptionsVerifyMode.VERIFY_SKIP;
-	    opions.storeKeys.Add (OnePF.OpenIAB_Android.STORE_GOOGLE, "YOUR_GOOGLE_PLAY_PUBLIC_KEY");
+		OnePF.Options options = new OnePF.Options();
+	    options.checkInventory = false;
+	    options.prefferedStoreNames = new string[] { OnePF.OpenIAB_Android.STORE_GOOGLE };
+	    options.verifyMode = OnePF.OptionsVerifyMode.VERIFY_SKIP;
+	    options.storeKeys.Add (OnePF.OpenIAB_Android.STORE_GOOGLE, "YOUR_GOOGLE_PLAY_PUBLIC_KEY");
 	    OnePF.OpenIAB.mapSku("removead", OnePF.OpenIAB_Android.STORE_GOOGLE, "com.alrevan.metalballfalldownpapi.removeads");
-	    OnePF.OpenIAB.init(opions);
+	    OnePF.OpenIAB.init(options);
 	}
 	
 	void billingSupportedEvent() {

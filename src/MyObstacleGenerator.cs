@@ -17,8 +17,8 @@ public class MyObstacleGenerator : MonoBehaviour {
 		// Keeps spawning rows while the player is within 20 units, placing one every 2 units
 		// downward, so several can come in one frame.
 		if (Vector3.Distance (transform.position, player.transform.position) < 20) {
-			int RandomPower = Random.Range (0, Obstacles.Length);
-			GameObject temp = (GameObject)Instantiate (Obstacles [RandomPower], transform.position, transform.rotation);
+			int randomIndex = Random.Range (0, Obstacles.Length);
+			GameObject temp = (GameObject)Instantiate (Obstacles [randomIndex], transform.position, transform.rotation);
 			count++;
 			transform.position += new Vector3 (0, -2, 0);
 		}

@@ -10,9 +10,9 @@ public class TestNewAdmob : MonoBehaviour {
 		StartCoroutine("LoadScene", Application.loadedLevelName);
 	}
 
-	IEnumerator LoadScene(string temp){
+	IEnumerator LoadScene(string sceneName){
 		float waitTime = this.gameObject.GetComponent<Fading>().BeginFade(1);
 		yield return new WaitForSeconds(waitTime);
-		Application.LoadLevel(temp);
+		Application.LoadLevel(sceneName);
 	}
 }

@@ -36,7 +36,7 @@ public static class StaticVPHome_CameraEffect
 
 public class VPHome_CameraEffect : MonoBehaviour
 {
-    private Vector3 positionTemp;
+    private Vector3 restPosition;
     private Vector3 forcePower;
     private float speedShake;
     private bool isCameraCircle;
@@ -46,7 +46,7 @@ public class VPHome_CameraEffect : MonoBehaviour
         StaticVPHome_CameraEffect.cameraEffect = this;
         // The shake moves the parent, so it returns to the parent's starting local position and
         // does not clash with MoveCameraCircle moving this transform.
-        positionTemp = transform.parent.localPosition;
+        restPosition = transform.parent.localPosition;
 
         SetOrthographicSize();
     }
@@ -92,7 +92,7 @@ public class VPHome_CameraEffect : MonoBehaviour
             // The power fades toward zero each physics step until it falls below 0.01, which ends
             // the shake.
             forcePower = Vector3.Lerp(forcePower, Vector3.zero, Time.fixedDeltaTime * speedShake);
-            this.transform.parent.localPosition = positionTemp + new Vector3(Mathf.Cos(Time.fixedTime * 80) * forcePower.x, Mathf.Cos(Time.fixedTime * 80) * forcePower.y, Mathf.Cos(Time.fixedTime * 80) * forcePower.z);
+            this.transform.parent.localPosition = restPosition + new Vector3(Mathf.Cos(Time.fixedTime * 80) * forcePower.x, Mathf.Cos(Time.fixedTime * 80) * forcePower.y, Mathf.Cos(Time.fixedTime * 80) * forcePower.z);
 
         }
     }

@@ -14,16 +14,16 @@ public class VPHome_CharacterMoveEffect : MonoBehaviour {
     public void PlayLevelUpEffect()
     {
         AudioSource.PlayClipAtPoint(levelUp_Sound, transform.position);
-        GameObject temp = Instantiate(LevelUpEffect, transform.position, LevelUpEffect.transform.rotation);
-        temp.transform.SetParent(LevelUpEffect.transform.parent);
-        temp.transform.localPosition = LevelUpEffect.transform.localPosition;
-        temp.SetActive(true);
-        Destroy(temp, 4);
+        GameObject effectCopy = Instantiate(LevelUpEffect, transform.position, LevelUpEffect.transform.rotation);
+        effectCopy.transform.SetParent(LevelUpEffect.transform.parent);
+        effectCopy.transform.localPosition = LevelUpEffect.transform.localPosition;
+        effectCopy.SetActive(true);
+        Destroy(effectCopy, 4);
 
-        GameObject temp2 = Instantiate(LvUp_text, transform.position, LvUp_text.transform.rotation);
-        temp2.transform.SetParent(LvUp_text.transform.parent);
-        temp2.transform.localPosition = LvUp_text.transform.localPosition;
-        temp2.SetActive(true);
-        Destroy(temp2, 4);
+        GameObject textCopy = Instantiate(LvUp_text, transform.position, LvUp_text.transform.rotation);
+        textCopy.transform.SetParent(LvUp_text.transform.parent);
+        textCopy.transform.localPosition = LvUp_text.transform.localPosition;
+        textCopy.SetActive(true);
+        Destroy(textCopy, 4);
     }
 }

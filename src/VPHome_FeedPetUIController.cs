@@ -69,7 +69,7 @@ public class VPHome_FeedPetUIController : MonoBehaviour
     {
         // First-play defaults have to be set before LoadGameData, because they set isLoadData and
         // so skip loading from save.
-        SetStatusFirtPlay();
+        SetStatusFirstPlay();
         LoadGameData();
         UtilityVirtualPet_GameTesting.LoadDataForTesting();
     }
@@ -105,7 +105,7 @@ public class VPHome_FeedPetUIController : MonoBehaviour
         }
     }
 
-    private void SetStatusFirtPlay()
+    private void SetStatusFirstPlay()
     {
         // A stored value of 0 marks a first run; after the defaults are saved it is set to 1.
         if (PlayerPrefs.GetInt("checkFirstPlayGame") == 0)
@@ -213,7 +213,7 @@ public class VPHome_FeedPetUIController : MonoBehaviour
         randSpawnPos = new Vector3(Random.Range(StaticPetStatus_Home.bound_minX, StaticPetStatus_Home.bound_maxX),
             0.5f, Random.Range(StaticPetStatus_Home.bound_minZ, StaticPetStatus_Home.bound_maxZ));
 
-        var temp = Instantiate(foodHome, randSpawnPos, transform.rotation);
+        var food = Instantiate(foodHome, randSpawnPos, transform.rotation);
 
         //Spawn Effect
         randSpawnPos.y = FoodSmokePuffEffect.transform.position.y;
@@ -221,7 +221,7 @@ public class VPHome_FeedPetUIController : MonoBehaviour
         Destroy(Instantiate(FoodSmokePuffEffect, randSpawnPos, FoodSmokePuffEffect.transform.rotation), 2);
 
         //Add List
-        AddFoodList(temp);
+        AddFoodList(food);
     }
 
     public void EatFood(GameObject food)
@@ -316,22 +316,22 @@ public class VPHome_FeedPetUIController : MonoBehaviour
         return allFoodList.Count;
     }
 
-    private void AddFoodList(GameObject temp)
+    private void AddFoodList(GameObject food)
     {
-        allFoodList.Add(temp);
+        allFoodList.Add(food);
 
         // Only the first food sets the pet's target; later food waits its turn in list order
         // through RemoveFoodList.
         if(allFoodList.Count == 1)
         {
-            StaticVPHome_CharacterMoveController.SetFindFoodMove(temp);
+            StaticVPHome_CharacterMoveController.SetFindFoodMove(food);
             PullingFood_Button.SetActive(true);
         }
     }
 
-    private void RemoveFoodList(GameObject temp)
+    private void RemoveFoodList(GameObject food)
     {
-        allFoodList.Remove(temp);
+        allFoodList.Remove(food);
 
         if (allFoodList.Count > 0)
         {

@@ -82,11 +82,11 @@ public class VPHome_LevelUpEffectController : MonoBehaviour {
 
         AudioSource.PlayClipAtPoint(LevelUp_Sound, transform.position);
 
-        GameObject temp = Instantiate(LevelUpEffect_1, LevelUpEffect_1.transform.position, LevelUpEffect_1.transform.rotation);
-        temp.transform.SetParent(LevelUpEffect_1.transform.parent);
-        temp.transform.localPosition = LevelUpEffect_1.transform.localPosition;
-        temp.SetActive(true);
-        Destroy(temp, 4);
+        GameObject effectCopy = Instantiate(LevelUpEffect_1, LevelUpEffect_1.transform.position, LevelUpEffect_1.transform.rotation);
+        effectCopy.transform.SetParent(LevelUpEffect_1.transform.parent);
+        effectCopy.transform.localPosition = LevelUpEffect_1.transform.localPosition;
+        effectCopy.SetActive(true);
+        Destroy(effectCopy, 4);
         StaticVPHome_CameraEffect.BigBoomShake();
 
         yield return new WaitForSeconds(0.5f);

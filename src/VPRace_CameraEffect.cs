@@ -8,7 +8,7 @@ public class VPRace_CameraEffect : MonoBehaviour
 {
 	//-------------------- Unity UI Function --------------------//
 
-	private Vector3 positionTemp;
+	private Vector3 restPosition;
 	private Vector3 forcePower;
 	private float speedShake;
 	private bool isCameraCircle;
@@ -20,7 +20,7 @@ public class VPRace_CameraEffect : MonoBehaviour
 		StaticVPRace_CameraEffect.cameraEffect = this;
 		// Rest position of the parent; each shake offset is added to it rather than to the current
 		// position.
-		positionTemp = transform.parent.localPosition;
+		restPosition = transform.parent.localPosition;
 	}
 
 
@@ -41,7 +41,7 @@ public class VPRace_CameraEffect : MonoBehaviour
 			forcePower = Vector3.Lerp (forcePower, Vector3.zero, Time.fixedDeltaTime * speedShake);
 			// A cosine at 80 rad/s gives the oscillation; its amplitude decays as forcePower is
 			// lerped toward zero.
-			transform.parent.localPosition = positionTemp + new Vector3 (Mathf.Cos (Time.fixedTime * 80f) * forcePower.x, Mathf.Cos (Time.fixedTime * 80f) * forcePower.y, Mathf.Cos (Time.fixedTime * 80f) * forcePower.z);
+			transform.parent.localPosition = restPosition + new Vector3 (Mathf.Cos (Time.fixedTime * 80f) * forcePower.x, Mathf.Cos (Time.fixedTime * 80f) * forcePower.y, Mathf.Cos (Time.fixedTime * 80f) * forcePower.z);
 		}
 	}
 

@@ -58,10 +58,10 @@ public class VPRace_EnemyController : MonoBehaviour
 				// The placeholder model must be child 0 and the new model needs its Animator on
 				// its own first child, or myAnimator ends up null.
 				Destroy (gameObject.transform.GetChild (0).gameObject);
-				GameObject temp = (GameObject)Instantiate (enemyModels [i], enemyModels [i].transform.position, enemyModels [i].transform.rotation);
-				temp.transform.SetParent (gameObject.transform);
-				temp.transform.localPosition = Vector3.zero;
-				myAnimator = temp.transform.GetChild(0).GetComponent<Animator>();
+				GameObject enemy = (GameObject)Instantiate (enemyModels [i], enemyModels [i].transform.position, enemyModels [i].transform.rotation);
+				enemy.transform.SetParent (gameObject.transform);
+				enemy.transform.localPosition = Vector3.zero;
+				myAnimator = enemy.transform.GetChild(0).GetComponent<Animator>();
 				// Setting i to the length ends the loop after the first match, so a second prefab
 				// with the same name is never spawned.
 				i = enemyModels.Length;
@@ -91,7 +91,7 @@ public class VPRace_EnemyController : MonoBehaviour
 	{
 		if (isSetRunAnim == true && isStopRun == false) 
 		{
-			ChechkRandomSpeed ();
+			CheckRandomSpeed ();
 			myAnimator.SetFloat ("Run", speedRun);
 			transform.Translate (Vector3.forward * speedRun * Time.deltaTime);
 		}
@@ -100,7 +100,7 @@ public class VPRace_EnemyController : MonoBehaviour
 	/// <summary>
 	/// Randomize the speed of the enemy.
 	/// </summary>
-	private void ChechkRandomSpeed()
+	private void CheckRandomSpeed()
 	{
 		randomSpeedTime = randomSpeedTime - Time.deltaTime;
 		if (randomSpeedTime <= 0f) 

@@ -93,12 +93,12 @@ public class VPRace_ItemTimerAndLowEnergyController : MonoBehaviour
 
 			// The timer is kept in hundredths of a second, so "00:00" formats 5.25 seconds (525)
 			// as "05:25".
-			int tiime = (int)(StaticPetStatus_Race.speedItemTime * 100f);
-			string time = tiime.ToString ("00:00");
+			int hundredths = (int)(StaticPetStatus_Race.speedItemTime * 100f);
+			string time = hundredths.ToString ("00:00");
 
 			// At 99999 or more the format would grow past five characters, so the seconds are
 			// capped at 999 and only the last two digits are kept.
-			if (tiime < 99999)
+			if (hundredths < 99999)
 			{
 				SpeedItemTimer_text.text = "TIME : " + time;
 			}

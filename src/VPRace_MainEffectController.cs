@@ -75,7 +75,7 @@ public class VPRace_MainEffectController : MonoBehaviour
 		StaticPetStatus_Race.countLose++;
 		Window_GameOver.SetActive (true);
 		AudioSource.PlayClipAtPoint (gameOverSound, transform.position, 0.7f);
-		Invoke ("DeleyGoToHomeScene",2.5f);
+		Invoke ("DelayGoToHomeScene",2.5f);
 	}
 
 	/// <summary>
@@ -103,13 +103,13 @@ public class VPRace_MainEffectController : MonoBehaviour
 		// Explosions repeat every 0.3–0.5 s until the scene changes 2.5 s later.
 		isPlayBoom = true;
 		boomTime = 0.5f;
-		Invoke ("DeleyGoToHomeScene", 2.5f);
+		Invoke ("DelayGoToHomeScene", 2.5f);
 	}
 
 	/// <summary>
-	/// Deley before Go to home scene.
+	/// Delay before going to the home scene.
 	/// </summary>
-	private void DeleyGoToHomeScene()
+	private void DelayGoToHomeScene()
 	{
 		StaticVPRace_ButtonController.GoToHomeScene ();
 	}

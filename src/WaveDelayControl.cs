@@ -30,19 +30,19 @@ public class WaveDelayControl : MonoBehaviour {
 			}
 			
 		}else{
-			Vector3 targetPostion = Vector3.zero;
+			Vector3 targetPosition = Vector3.zero;
 			
 			if(isToTarget){ // Go To Target
-				targetPostion = firstPosition + offsetPostion;
+				targetPosition = firstPosition + offsetPostion;
 			}else{ // Return To Their First
-				targetPostion = firstPosition;
+				targetPosition = firstPosition;
 			}
 			// Lerp And Check Distance Near 0.02 Is Enough
-			if(Vector3.Distance(this.transform.localPosition,targetPostion)<0.02f){
+			if(Vector3.Distance(this.transform.localPosition,targetPosition)<0.02f){
 				isActiveMove = false;
 				nowTime = delayTime;
 			}else{
-				this.transform.localPosition = Vector3.Lerp(this.transform.localPosition,targetPostion,speed*Time.deltaTime);
+				this.transform.localPosition = Vector3.Lerp(this.transform.localPosition,targetPosition,speed*Time.deltaTime);
 			}
 			
 			
