@@ -46,7 +46,7 @@ public class DinoHome_GoldGemBuyEffectController : MonoBehaviour {
 		showGold_text.AnimationManager.PlayAnimation (0, 0);
 		// Clones the template text under the same parent and copies its local scale and position.
 		// SetParent keeps the world transform by default, which would otherwise shift the copy.
-		GameObject GoldTextGameObject = (GameObject)Instantiate (GoldText, GoldText.transform.position, GoldText.transform.rotation);
+		GameObject GoldTextGameObject = Instantiate (GoldText, GoldText.transform.position, GoldText.transform.rotation);
 		GoldTextGameObject.transform.SetParent (GoldText.transform.parent);
 		GoldTextGameObject.transform.localScale = GoldText.transform.localScale;
 		GoldTextGameObject.transform.localPosition = GoldText.transform.localPosition;
@@ -61,7 +61,7 @@ public class DinoHome_GoldGemBuyEffectController : MonoBehaviour {
 	public void SpawnGemEffect () {
 		showGem_text.text = StaticStatus_Game.nowGem +"";
 		showGem_text.AnimationManager.PlayAnimation (0, 0);
-		GameObject GemTextGameObject = (GameObject)Instantiate (GemText, GemText.transform.position, GemText.transform.rotation);
+		GameObject GemTextGameObject = Instantiate (GemText, GemText.transform.position, GemText.transform.rotation);
 		GemTextGameObject.transform.SetParent (GemText.transform.parent);
 		GemTextGameObject.transform.localScale = GemText.transform.localScale;
 		GemTextGameObject.transform.localPosition = GemText.transform.localPosition;
@@ -75,7 +75,7 @@ public class DinoHome_GoldGemBuyEffectController : MonoBehaviour {
 	public void SpawnMiniGemEffect () {
 		showMiniGem_text.text = StaticStatus_Game.nowGem +"";
 		showMiniGem_text.AnimationManager.PlayAnimation (0, 0);
-		GameObject MiniGemTextGameObject = (GameObject)Instantiate (MiniGemText, MiniGemText.transform.position, MiniGemText.transform.rotation);
+		GameObject MiniGemTextGameObject = Instantiate (MiniGemText, MiniGemText.transform.position, MiniGemText.transform.rotation);
 		MiniGemTextGameObject.transform.SetParent (MiniGemText.transform.parent);
 		MiniGemTextGameObject.transform.localScale = MiniGemText.transform.localScale;
 		MiniGemTextGameObject.transform.localPosition = MiniGemText.transform.localPosition;

@@ -25,7 +25,7 @@ public class DinoPlay_CharacterStatusController : MonoBehaviour {
 			bullet = skillBullet;
 		}
 
-		GameObject firedBullet = (GameObject)Instantiate (bullet, firePos.position, firePos.rotation);
+		GameObject firedBullet = Instantiate (bullet, firePos.position, firePos.rotation);
 		firedBullet.GetComponent<Rigidbody> ().velocity = firePos.rotation * Vector3.forward * speedBullet;
 		Destroy (firedBullet, 2f);
 	}

@@ -40,7 +40,7 @@ public class DinoPlay_SpecialEffect_StageClear : MonoBehaviour {
 		// Child index 3 is taken to be the placeholder model; a hierarchy with fewer than four
 		// children throws here.
 		Destroy (gameObject.transform.GetChild (3).gameObject);
-		GameObject character = (GameObject)Instantiate (allCharacter[StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
+		GameObject character = Instantiate (allCharacter[StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
 		character.transform.SetParent (gameObject.transform);
 		// The new character's Animator must sit on its first child, or myAnimator stays null.
 		myAnimator = character.transform.GetChild (0).GetComponent<Animator>();

@@ -88,7 +88,6 @@ public class MyFBShareButton : MonoBehaviour {
 	
 	public void ShareWithFriends(){
 		string picture = "http://upic.me/i/fh/share.png";
-		int monsterID = PlayerPrefs.GetInt("NowMonster");
 
 		string describe = "I get " + 888 + " points from this game !!!!";
 

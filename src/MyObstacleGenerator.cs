@@ -18,7 +18,7 @@ public class MyObstacleGenerator : MonoBehaviour {
 		// downward, so several can come in one frame.
 		if (Vector3.Distance (transform.position, player.transform.position) < 20) {
 			int randomIndex = Random.Range (0, Obstacles.Length);
-			GameObject temp = (GameObject)Instantiate (Obstacles [randomIndex], transform.position, transform.rotation);
+			Instantiate (Obstacles [randomIndex], transform.position, transform.rotation);
 			count++;
 			transform.position += new Vector3 (0, -2, 0);
 		}

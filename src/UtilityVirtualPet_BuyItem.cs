@@ -42,8 +42,7 @@ public class UtilityVirtualPet_BuyItem : MonoBehaviour
 	public static void BuyGoldPack (string pack)
 	{
 		// Deducts from totalGem even though the name says gold; unknown packs cost 0.
-		var priceGold = CheckPriceGold (pack);
-		StaticPetStatus_Game.totalGem -= priceGold;
+		StaticPetStatus_Game.totalGem -= CheckPriceGold (pack);
 
 		if (pack == "speedSpawn") {
 

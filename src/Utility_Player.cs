@@ -58,13 +58,10 @@ public class Utility_Player : MonoBehaviour {
 
 
 	public static float CalculateExpPercent(){
-		float percent = 0;
 		// Example: with nowExp 37.5 and maxExp 150 this gives 25, and the result is rounded to two
 		// decimals for display.
 		float number = (float)((StaticStatus_Player.NowPlayer.nowExp/StaticStatus_Player.NowPlayer.maxExp)*100);
-		percent = (float)System.Math.Round(number, 2);
-
-		return percent;
+		return (float)System.Math.Round(number, 2);
 	} //CalculateExpPercent
 
 	/// <summary>
@@ -72,11 +69,9 @@ public class Utility_Player : MonoBehaviour {
 	/// so the cost is 100 - 25 = 75. A full bar costs 0.
 	/// </summary>
 	public static int CalculateGemRequired(){
-		int required = 0;
 		float number = (float)((StaticStatus_Player.NowPlayer.nowExp/StaticStatus_Player.NowPlayer.maxExp)*100);
 		number = Mathf.Floor(number);
-		required = 100 - (int)number;
-		return required;
+		return 100 - (int)number;
 	} //CalculateGemRequired.
 
 

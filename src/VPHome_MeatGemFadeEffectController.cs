@@ -69,7 +69,7 @@ public class VPHome_MeatGemFadeEffectController : MonoBehaviour
 	{
 		showText.text = total + "";
 		showText.AnimationManager.PlayAnimation (0, 0);
-		GameObject textCopy = (GameObject)Instantiate (text, text.transform.position, text.transform.rotation);
+		GameObject textCopy = Instantiate (text, text.transform.position, text.transform.rotation);
 		textCopy.transform.SetParent (text.transform.parent);
 		textCopy.transform.localScale = text.transform.localScale;
 		textCopy.transform.localPosition = text.transform.localPosition;

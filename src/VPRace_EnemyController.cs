@@ -58,7 +58,7 @@ public class VPRace_EnemyController : MonoBehaviour
 				// The placeholder model must be child 0 and the new model needs its Animator on
 				// its own first child, or myAnimator ends up null.
 				Destroy (gameObject.transform.GetChild (0).gameObject);
-				GameObject enemy = (GameObject)Instantiate (enemyModels [i], enemyModels [i].transform.position, enemyModels [i].transform.rotation);
+				GameObject enemy = Instantiate (enemyModels [i], enemyModels [i].transform.position, enemyModels [i].transform.rotation);
 				enemy.transform.SetParent (gameObject.transform);
 				enemy.transform.localPosition = Vector3.zero;
 				myAnimator = enemy.transform.GetChild(0).GetComponent<Animator>();

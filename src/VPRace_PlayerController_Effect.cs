@@ -37,7 +37,7 @@ public class VPRace_PlayerController_Effect : MonoBehaviour
 		AudioSource.PlayClipAtPoint (hit_sound, transform.position, 0.7f);
 		// A clone of the template is placed under the same parent at the same local position, so
 		// the template stays hidden and reusable.
-		var dmg_text = (GameObject)Instantiate (Damage_text, Damage_text.transform.position, Damage_text.transform.rotation);
+		var dmg_text = Instantiate (Damage_text, Damage_text.transform.position, Damage_text.transform.rotation);
 		dmg_text.transform.SetParent (Damage_text.transform.parent);
 		dmg_text.transform.localPosition = Damage_text.transform.localPosition;
 		dmg_text.GetComponent<Text> ().text = dmg;

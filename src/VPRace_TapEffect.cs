@@ -35,7 +35,7 @@ public class VPRace_TapEffect : MonoBehaviour
 			AudioSource.PlayClipAtPoint (TapSound, transform.position, 0.7f);
 
 			worldPoint = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPointZ));
-			var effect = (GameObject)Instantiate (TapEffect, worldPoint, TapEffect.transform.rotation);
+			var effect = Instantiate (TapEffect, worldPoint, TapEffect.transform.rotation);
 			effect.transform.SetParent (TapEffectPos.transform.parent);
 			Destroy (effect, 2f);
 		}
