@@ -167,8 +167,8 @@ public class DinoHome_ButtonController : MonoBehaviour {
 	
 	IEnumerator LoadScene (string sceneName) {
 		float waitTime = gameObject.GetComponent <Fading> ().BeginFade (1);
-		// Gives the fade started above 0.8 seconds before the scene is replaced.
-		yield return new WaitForSeconds (0.8f);
+		// Gives the fade as long as it reports before the scene is replaced.
+		yield return new WaitForSeconds (waitTime);
 		Application.LoadLevel (sceneName);
 	}
 

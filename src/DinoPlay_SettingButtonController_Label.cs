@@ -55,7 +55,7 @@ public class DinoPlay_SettingButtonController_Label : MonoBehaviour {
 
 	IEnumerator LoadScene(string sceneName){
 		float waitTime = this.gameObject.GetComponent<Fading>().BeginFade(1);
-		yield return new WaitForSeconds(0.8f);
+		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevel(sceneName);
 	}
 

@@ -18,7 +18,7 @@ public class UtilityVirtualPet_GameTesting : MonoBehaviour
 		StaticPetStatus_Game.totalFood = 96969696;
 		StaticPetStatus_Game.totalGem = 96969696;
 
-		StaticPetStatus_Player.level = 45;
+		StaticPetStatus_Player.level = StaticPetStatus_Player.maxLevel;
 		StaticPetStatus_Player.nowExp = 0;
 		StaticPetStatus_Player.numberUnlockSkill = 7;
 		// Status is recalculated before HP and speed are set, so these overrides are not replaced
@@ -34,7 +34,7 @@ public class UtilityVirtualPet_GameTesting : MonoBehaviour
 		StaticPetStatus_Food.totalTimeSpawn = 0f;
 		UtilityVirtualPet_FoodHunt.CalculateFoodData ();
 
-		StaticPetStatus_Mission.NowMission.nowUnlockMissionNumber = 13;
+		StaticPetStatus_Mission.NowMission.nowUnlockMissionNumber = StaticPetStatus_Mission.NowMission.maxUnlockMissionNumber;
 		StaticPetStatus_Mission.NowMission.missionNumber = 1;
 		// Loading a mission sets its data, so the enemy speed and stamina overrides must come
 		// after it.

@@ -290,9 +290,9 @@ public class VPHome_FeedPetUIController : MonoBehaviour
 
     public void FeedFood_Button()
     {
-        // At most 20 foods can be on the floor, and feeding needs enough food in stock and no
+        // At most maxTotalFood foods can be on the floor, and feeding needs enough food in stock and no
         // level-up in progress.
-        if (!isStopFeed && StaticPetStatus_Game.totalFood >= StaticPetStatus_Player.foodNeed && allFoodList.Count < 20)
+        if (!isStopFeed && StaticPetStatus_Game.totalFood >= StaticPetStatus_Player.foodNeed && allFoodList.Count < StaticPetStatus_Food.maxTotalFood)
         {
             AudioSource.PlayClipAtPoint(click_sound, transform.position);
             StaticPetStatus_Game.totalFood -= StaticPetStatus_Player.foodNeed;

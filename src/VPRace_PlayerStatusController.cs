@@ -134,7 +134,7 @@ public class VPRace_PlayerStatusController : MonoBehaviour
 		float rangeSpeed = (clampSpeedPlayer - StaticPetStatus_Race.minRunSpeedStage) * 0.2f;
 		
 		// This fixed floor is the speed the player runs at when nowSpeedPercent is 0.
-		StaticPetStatus_Race.minRunSpeedPlayer = 5f;
+		StaticPetStatus_Race.minRunSpeedPlayer = StaticPetStatus_Race.minRunSpeedGame;
 		StaticPetStatus_Race.maxRunSpeedPlayer = UtilityVirtualPet_Race.ConvertRange (clampSpeedPlayer + rangeSpeed, StaticPetStatus_Race.minRunSpeedStage, StaticPetStatus_Race.maxRunSpeedStage, StaticPetStatus_Race.minRunSpeedGame, StaticPetStatus_Race.maxRunSpeedGame);
 		StaticPetStatus_Race.minRunSpeedEnemy = UtilityVirtualPet_Race.ConvertRange (StaticPetStatus_Mission.NowMission.minSpeedEnemy, StaticPetStatus_Race.minRunSpeedStage, StaticPetStatus_Race.maxRunSpeedStage, StaticPetStatus_Race.minRunSpeedGame, StaticPetStatus_Race.maxRunSpeedGame);
 		StaticPetStatus_Race.maxRunSpeedEnemy = UtilityVirtualPet_Race.ConvertRange (StaticPetStatus_Mission.NowMission.maxSpeedEnemy, StaticPetStatus_Race.minRunSpeedStage, StaticPetStatus_Race.maxRunSpeedStage, StaticPetStatus_Race.minRunSpeedGame, StaticPetStatus_Race.maxRunSpeedGame);
