@@ -1,4 +1,4 @@
-// The dinosaur simulator (scenes DinoSimulator_Home and DinoSimulator_Mission), jobs 13-23, then the rules they rest on.
+// The dinosaur simulator (scenes DinoSimulator_Home and DinoSimulator_Mission): a test for each thing they offer, then the rules they rest on.
 using System.IO;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// The falling-ball game (scene GamePlay), jobs 1-12, then the rules they rest on.
+// The falling-ball game (scene GamePlay): a test for each thing it offers, then the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;

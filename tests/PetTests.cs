@@ -1,4 +1,4 @@
-// The dinosaur pet (scenes VirrtualPet_Home, VirrtualPet_Hunt and VirrtualPet_Race), jobs 24-34, then the rules they rest on.
+// The dinosaur pet (scenes VirrtualPet_Home, VirrtualPet_Hunt and VirrtualPet_Race): a test for each thing they offer, then the rules they rest on.
 using System.Globalization;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The rules that the jobs rest on, called as the scenes call them: saving and loading, missions, levels and exp.
+// The rules that the games rest on, called as the scenes call them: saving and loading, missions, levels and exp.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
